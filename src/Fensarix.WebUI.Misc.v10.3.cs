@@ -72,7 +72,7 @@ namespace Infragistics.WebUI.Misc {
     }
 
     protected override void OnInit(System.EventArgs e) {
-      Infragistics.WebUI.Shared.WebAgent.HandleAppStylingOnInit(this);
+      this.WebAgent.HandleAppStylingOnInit(this);
       base.OnInit(e);
     }
 
