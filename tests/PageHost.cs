@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.UI;
@@ -16,6 +17,8 @@ namespace Fensarix.WebUI.Misc.Tests
 	{
 		private static PageHost shared;
 		private static readonly object sharedLock = new object();
+		// one request at a time: Mono's web configuration deadlocks when the first requests run together
+		private static readonly object requestLock = new object();
 
 		public static PageHost Shared
 		{
@@ -53,7 +56,8 @@ namespace Fensarix.WebUI.Misc.Tests
 		public string Request( string path, string userAgent )
 		{
 			StringWriter output = new StringWriter();
-			HttpRuntime.ProcessRequest( new WorkerRequest( path, "", userAgent, null, output ) );
+			lock ( requestLock )
+				HttpRuntime.ProcessRequest( new WorkerRequest( path, "", userAgent, null, output ) );
 			return output.ToString();
 		}
 
@@ -62,6 +66,7 @@ namespace Fensarix.WebUI.Misc.Tests
 		{
 			StringWriter output = new StringWriter();
 			HttpContext context = new HttpContext( new WorkerRequest( "Default.aspx", query, userAgent, form, output ) );
+			Monitor.Enter( requestLock );
 			HttpContext.Current = context;
 			try
 			{
@@ -77,6 +82,7 @@ namespace Fensarix.WebUI.Misc.Tests
 			finally
 			{
 				HttpContext.Current = null;
+				Monitor.Exit( requestLock );
 			}
 			return output.ToString();
 		}
