@@ -93,6 +93,7 @@ namespace Infragistics.WebUI.Misc
 
 			// call refresh
 			this.RefreshPage( );
+			base.OnInit( e );
 		}
 
 		/// <summary>

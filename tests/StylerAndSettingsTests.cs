@@ -25,6 +25,7 @@ namespace Fensarix.WebUI.Misc.Tests
 				this.Controls.Add( form );
 				this.styler = PageHost.Unlicensed<WebPageStyler>( typeof( WebControl ) );
 				this.styler.ID = "styler";
+				this.styler.Init += delegate { this.Items[ "stylerInit" ] = true; };
 				form.Controls.Add( new Literal { Text = "[before]" } );
 				form.Controls.Add( this.styler );
 				form.Controls.Add( new Literal { Text = "[after]" } );
@@ -35,6 +36,7 @@ namespace Fensarix.WebUI.Misc.Tests
 			{
 				base.Render( writer );
 				writer.Write( "<!--registered:" + ( this.Items[ WebAgent.PageControlKey ] == this.styler ) + "-->" );
+				writer.Write( "<!--init:" + this.Items[ "stylerInit" ] + "-->" );
 			}
 		}
 
@@ -74,6 +76,7 @@ namespace Fensarix.WebUI.Misc.Tests
 			string html = PageHost.Shared.Run( typeof( StylerPage ), "" );
 			Assert.Contains( "[before][after]", html );
 			Assert.Contains( "<!--registered:True-->", html );
+			Assert.Contains( "<!--init:True-->", html );
 
 			Page page = new Page();
 			RefreshCounter counter = new RefreshCounter();
