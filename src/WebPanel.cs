@@ -360,11 +360,11 @@ namespace Infragistics.WebUI.Misc {
     protected override object SaveViewState() {
       object baseState = base.SaveViewState();
       object[] parts = new object[5];
-      parts[0] = (this.ShouldSerializeHeader() ? ((object)(((System.Web.UI.IStateManager)(this.Header)).SaveViewState())) : ((object)(null)));
-      parts[1] = (this.ShouldSerializePanelStyle() ? ((object)(((System.Web.UI.IStateManager)(this.PanelStyle)).SaveViewState())) : ((object)(null)));
-      parts[2] = (this.ShouldSerializeAutoPostBack() ? ((object)(((System.Web.UI.IStateManager)(this.AutoPostBack)).SaveViewState())) : ((object)(null)));
-      parts[3] = (this.ShouldSerializeClientSideEvents() ? ((object)(((System.Web.UI.IStateManager)(this.ClientSideEvents)).SaveViewState())) : ((object)(null)));
-      parts[4] = (this.ControlStyle != null ? ((object)(((System.Web.UI.IStateManager)(this.ControlStyle)).SaveViewState())) : ((object)(null)));
+      parts[0] = (this.ShouldSerializeHeader() ? ((System.Web.UI.IStateManager)(this.Header)).SaveViewState() : null);
+      parts[1] = (this.ShouldSerializePanelStyle() ? ((System.Web.UI.IStateManager)(this.PanelStyle)).SaveViewState() : null);
+      parts[2] = (this.ShouldSerializeAutoPostBack() ? ((System.Web.UI.IStateManager)(this.AutoPostBack)).SaveViewState() : null);
+      parts[3] = (this.ShouldSerializeClientSideEvents() ? ((System.Web.UI.IStateManager)(this.ClientSideEvents)).SaveViewState() : null);
+      parts[4] = (this.ControlStyle != null ? ((System.Web.UI.IStateManager)(this.ControlStyle)).SaveViewState() : null);
       return new System.Web.UI.Pair(baseState, parts);
     }
 
@@ -722,7 +722,7 @@ namespace Infragistics.WebUI.Misc {
 
     bool System.Web.UI.IPostBackDataHandler.LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection values) {
       bool wasExpanded = this.Expanded;
-      string clientState = ((string)(values[(this.UniqueID + "_hidden")]));
+      string clientState = values[(this.UniqueID + "_hidden")];
       if (((clientState != null) 
                   && (clientState.Length > 0))) {
         System.Xml.XmlDocument document = new System.Xml.XmlDocument();
